@@ -13,7 +13,11 @@ while ((line = Console.ReadLine()) != null)
 {
     var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
     var keys = new KeyCode[Math.Max(words.Length - 1, 0)];
-    if (words.Length == 0 || !int.TryParse(words[0], out int frames) || !words.Skip(1).Select((word, i) => Enum.TryParse(word, out keys[i])).All(read => read))
+    int frames = 0;
+    bool read = words.Length > 0 && int.TryParse(words[0], out frames);
+    for (int i = 0; i < keys.Length; i++)
+        read &= Enum.TryParse(words[i + 1], out keys[i]);
+    if (!read)
     {
         Console.Error.WriteLine("can't read: " + line);
         continue;

@@ -50,6 +50,8 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
 
+        internal static IEnumerable<T> Components<T>() => objects.SelectMany(o => o.components).OfType<T>();
+
         // Starts an empty scene, as loading a scene does.
         public static void NewScene() => objects.Clear();
 
@@ -58,7 +60,7 @@ namespace UnityEngine
         {
             Time.deltaTime = deltaTime;
             Input.held = keys;
-            var behaviours = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+            var behaviours = Components<MonoBehaviour>().ToList();
             foreach (var behaviour in behaviours.Where(b => !b.started))
             {
                 behaviour.started = true;

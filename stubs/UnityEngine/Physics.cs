@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine, written for this project from its callers; not Unity's code.
 // Rays cast against the boxes in the scene.
 using System;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -58,7 +57,7 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {
             hitInfo = default;
-            foreach (var box in Engine.objects.SelectMany(o => o.components).OfType<BoxCollider>())
+            foreach (var box in Engine.Components<BoxCollider>())
             {
                 if (box.Enter(ray, out float distance) && distance <= maxDistance)
                 {
