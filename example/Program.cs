@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 var game = Scene.Build();
-Engine.PlayFrame(Scene.frame);
+Scene.Play(1);
 Console.WriteLine(Scene.Screen(game));
 string line;
 while ((line = Console.ReadLine()) != null)
@@ -22,8 +22,7 @@ while ((line = Console.ReadLine()) != null)
         Console.Error.WriteLine("can't read: " + line);
         continue;
     }
-    for (int i = 0; i < frames; i++)
-        Engine.PlayFrame(Scene.frame, keys);
+    Scene.Play(frames, keys);
     Console.WriteLine(Scene.Screen(game));
 }
 
@@ -53,6 +52,13 @@ public static class Scene
         game.ScoreText = new GameObject("ScoreText").AddComponent<Text>();
         game.LogoText = new GameObject("LogoText").AddComponent<Text>();
         return game;
+    }
+
+    // Holds the keys for that many frames.
+    public static void Play(int frames, params KeyCode[] keys)
+    {
+        for (int i = 0; i < frames; i++)
+            Engine.PlayFrame(frame, keys);
     }
 
     public static GameObject[] RedCubes(control game) =>

@@ -10,12 +10,6 @@ public class ControlTests
 {
     readonly control game = Scene.Build();
 
-    static void Play(int frames, params KeyCode[] keys)
-    {
-        for (int i = 0; i < frames; i++)
-            Engine.PlayFrame(Scene.frame, keys);
-    }
-
     static void AngleIs(float expected, float actual) => Assert.InRange((actual - expected + 540) % 360, 179.99, 180.01);
 
     void StartScreenShown()
@@ -29,22 +23,22 @@ public class ControlTests
     [Fact]
     public void FirstFrameShowsTheStartScreenWithOneRedCube()
     {
-        Play(1);
+        Scene.Play(1);
         StartScreenShown();
     }
 
     [Fact]
     public void ArrowKeysTurnTheAimAndRollStaysZero()
     {
-        Play(20, KeyCode.RightArrow);
+        Scene.Play(20, KeyCode.RightArrow);
         AngleIs(10, game.transform.localEulerAngles.y);
-        Play(40, KeyCode.LeftArrow);
+        Scene.Play(40, KeyCode.LeftArrow);
         AngleIs(350, game.transform.localEulerAngles.y);
-        Play(20, KeyCode.UpArrow);
+        Scene.Play(20, KeyCode.UpArrow);
         AngleIs(350, game.transform.localEulerAngles.x);
-        Play(40, KeyCode.DownArrow);
+        Scene.Play(40, KeyCode.DownArrow);
         AngleIs(10, game.transform.localEulerAngles.x);
-        Play(20, KeyCode.RightArrow);
+        Scene.Play(20, KeyCode.RightArrow);
         AngleIs(0, game.transform.localEulerAngles.z);
     }
 
@@ -52,28 +46,28 @@ public class ControlTests
     public void SpaceStartsAThirtySecondRoundThatEndsOnTheStartScreen()
     {
         AimAway();
-        Play(50);
+        Scene.Play(50);
         StartScreenShown();
-        Play(1, KeyCode.Space);
+        Scene.Play(1, KeyCode.Space);
         Assert.Equal("", game.LogoText.text);
-        Play(50);
+        Scene.Play(50);
         Assert.Equal("29", game.TimeText.text);
-        Play(1460);
+        Scene.Play(1460);
         StartScreenShown();
     }
 
     [Fact]
     public void OnlyTheRedCubeScores()
     {
-        Play(1);
+        Scene.Play(1);
         AimAt(Scene.RedCubes(game).Single());
-        Play(1, KeyCode.Space);
+        Scene.Play(1, KeyCode.Space);
         Assert.Equal("5", game.ScoreText.text);
         Assert.Single(Scene.RedCubes(game));
         AimAt(Scene.RedCubes(game).Single() == game.cube1 ? game.cube2 : game.cube1);
-        Play(1);
+        Scene.Play(1);
         AimAway();
-        Play(1);
+        Scene.Play(1);
         Assert.Equal("5", game.ScoreText.text);
     }
 
