@@ -210,10 +210,10 @@ public class control : MonoBehaviour
         cube8.transform.GetComponent<Renderer>().material = nolected;
         cube9.transform.GetComponent<Renderer>().material = nolected;
     }
-    void SControl(int con)
+    void SelectCube(int number)
     {
         cubicReset();
-        switch(con)
+        switch(number)
         {
             case 1:
                 cube1.transform.GetComponent<Renderer>().material = selected;
@@ -254,7 +254,7 @@ public class control : MonoBehaviour
 		TimeText.text = 30 + "";
         timenum = 30;
         score = 0;
-        SControl(Random.Range(1, 10));
+        SelectCube(Random.Range(1, 10));
 
     }
 
@@ -280,7 +280,7 @@ public class control : MonoBehaviour
 				if (hitInfo.transform.GetComponent<Renderer>().material.color == selected.color)
                 {
 
-                    SControl(Random.Range(1,10));
+                    SelectCube(Random.Range(1,10));
                     score += 5;
                     ScoreText.text = score.ToString("0");
                 }
