@@ -198,7 +198,7 @@ public class control : MonoBehaviour
         }
 
     }
-    void cubicReset()
+    void resetCubes()
     {
         cube1.transform.GetComponent<Renderer>().material = nolected;
         cube2.transform.GetComponent<Renderer>().material = nolected;
@@ -212,7 +212,7 @@ public class control : MonoBehaviour
     }
     void SelectCube(int number)
     {
-        cubicReset();
+        resetCubes();
         switch(number)
         {
             case 1:
